@@ -184,6 +184,10 @@ namespace DicomPrintServer
         private Rectangle GetRealPageBounds(PrintPageEventArgs e)
         {
             var rectf = e.Graphics.VisibleClipBounds;
+            // Mono's printer graphics give an empty clip and can't transform points; there the
+            // page bounds, already in hundredths of an inch, stand in.
+            if (rectf.IsEmpty)
+                return e.PageBounds;
 
             var pts = new[]
                           {
@@ -370,7 +374,7 @@ namespace DicomPrintServer
                         }
 
                     }
-                    e.Graphics.DrawString(text, _ruleConfiguration.HeaderFont, new SolidBrush(Color.Black), headerRect_, headerStringFormat);
+                    DrawText(e.Graphics, text, _ruleConfiguration.HeaderFont, headerRect_, headerStringFormat);
                 }
             }
 
@@ -387,7 +391,7 @@ namespace DicomPrintServer
 
                 using (var footerStringFormat = new StringFormat() { Alignment = footerAlignment, LineAlignment = StringAlignment.Center })
                 {
-                    e.Graphics.DrawString(text, _ruleConfiguration.FooterFont, new SolidBrush(Color.Black), footerRect, footerStringFormat);
+                    DrawText(e.Graphics, text, _ruleConfiguration.FooterFont, footerRect, footerStringFormat);
                 }
             }
             formatString = filmBox.ImageDisplayFormat;
@@ -526,6 +530,20 @@ namespace DicomPrintServer
                 // Resetting to zero after the last page lets Print run again on the same instance;
                 // Print also resets it before starting.
                 _currentPage = 0;
+            }
+        }
+
+        /// <summary>
+        /// Draws black text as a filled path: libgdiplus places DrawString text on printer graphics
+        /// at twice its position, while a path lands where it is laid out. The page unit is a
+        /// hundredth of an inch, so the font's points are scaled by 100 / 72.
+        /// </summary>
+        private static void DrawText(Graphics graphics, string text, Font font, Rectangle layout, StringFormat format)
+        {
+            using (var path = new System.Drawing.Drawing2D.GraphicsPath())
+            {
+                path.AddString(text, font.FontFamily, (int)font.Style, font.SizeInPoints * 100f / 72f, layout, format);
+                graphics.FillPath(Brushes.Black, path);
             }
         }
 

@@ -100,8 +100,7 @@ namespace DicomPrintServer
                     true, ref oldPassword, ref newPassword, ref confirmPassword)
                 == DialogResult.OK)
             {
-                if (oldPassword == _administratorPassword ||
-                    (string.IsNullOrEmpty(_administratorPassword) && oldPassword == Constants.DefaultPassword))
+                if (PasswordForm.IsAdministratorPassword(oldPassword, _administratorPassword))
                 {
                     if (newPassword == confirmPassword)
                     {
