@@ -53,9 +53,10 @@ namespace DicomPrintServer
                         int p = (int) (pixelData.ImageWidth*y);
                         int end = (int) (p + pixelData.ImageWidth);
                         int rgb = p*3;
+                        // rgbPixels holds each pixel as B, G, R.
                         while (p < end)
                         {
-                            greyPixels[p++] = (byte) (0.30f*rgbPixels[rgb++] + 0.59f*rgbPixels[rgb++] + 0.11f*rgbPixels[rgb++]);
+                            greyPixels[p++] = (byte) (0.11f*rgbPixels[rgb++] + 0.59f*rgbPixels[rgb++] + 0.30f*rgbPixels[rgb++]);
                         }
                     });
                     return Create8BppIndexedBitmap(greyPixels, pixelData.ImageWidth, pixelData.ImageHeight, false);
