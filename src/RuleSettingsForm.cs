@@ -235,8 +235,8 @@ namespace DicomPrintServer
             if ( String.IsNullOrWhiteSpace(aeTitle) )
             {
                 MessageBox.Show(this, "Please enter an AE title.", "Configuration Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                // buttonOK carries DialogResult.OK, which would close the form. Resetting to None
-                // keeps the dialog open so the user can correct the input.
+                // None keeps the dialog open so the user can correct the input; only an OK that
+                // passes every check sets DialogResult.OK.
                 DialogResult = DialogResult.None;
                 return;
             }
@@ -345,6 +345,10 @@ namespace DicomPrintServer
             _configuration.Gamma = (float)numericUpDownGamma.Value;
             _configuration.Smoothing = (int)numericUpDownSmoothing.Value;
             _configuration.Median = (int)numericUpDownMedian.Value;
+
+            // Set here and not by the button: Mono closes a modal form as soon as a button gives
+            // it a result, before the checks above could keep it open.
+            DialogResult = DialogResult.OK;
         }
 
         #region Dispose
@@ -506,7 +510,6 @@ namespace DicomPrintServer
             // 
             // buttonOK
             // 
-            this.buttonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.buttonOK.Location = new System.Drawing.Point(502, 658);
             this.buttonOK.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.buttonOK.Name = "buttonOK";
