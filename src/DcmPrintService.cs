@@ -19,6 +19,7 @@ namespace DicomPrintServer
         private const ushort Success = 0x0000;
         private const ushort NoSuchSopClass = 0x0118;
         private const ushort NoSuchSopInstance = 0x0112;
+        private const ushort NoSuchActionType = 0x0123;
         private const ushort UnrecognizedOperation = 0x0211;
 
         private static readonly List<DcmListener> Listeners = new List<DcmListener>();
@@ -214,6 +215,11 @@ namespace DicomPrintServer
         {
             DcmFilmBox filmBox;
             List<DcmFilmBox> toPrint;
+            if (command.GetUInt16(DicomTags.ActionTypeID, 0) != 1)
+            {
+                SendResponse(pcid, command, NoSuchActionType, instance, null);
+                return;
+            }
             if (instance != null && _filmBoxes.TryGetValue(instance, out filmBox))
                 toPrint = new List<DcmFilmBox> { filmBox };
             else if (_session != null && instance == _session.SOPInstanceUID)
