@@ -152,7 +152,7 @@ namespace DicomPrintServer
                     FilmOrientation = dataset.GetString(DicomTags.FilmOrientation, ""),
                     FilmSizeID = dataset.GetString(DicomTags.FilmSizeID, "")
                 };
-                bool color = Associate.PresentationContexts.First(pc => pc.ID == pcid).AbstractSyntax == DicomUID.BasicColorPrintManagementMeta;
+                bool color = Context(pcid).AbstractSyntax == DicomUID.BasicColorPrintManagementMeta;
                 var references = new List<DcmDataset>();
                 for (int i = 0; i < CountImageBoxes(filmBox.ImageDisplayFormat); i++)
                 {

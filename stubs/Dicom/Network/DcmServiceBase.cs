@@ -142,7 +142,7 @@ namespace Dicom.Network
             }
         }
 
-        private DcmPresentationContext Context(byte pcid)
+        protected DcmPresentationContext Context(byte pcid)
         {
             var context = Associate.PresentationContexts.FirstOrDefault(pc => pc.ID == pcid && pc.Result == 0);
             if (context == null)
