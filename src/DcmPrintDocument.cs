@@ -291,7 +291,7 @@ namespace DicomPrintServer
                                     imageAttributes.SetColorMatrix(colorMatrix);
                                 }
 
-                                e.Graphics.DrawImage(image, new Rectangle(x, y, width, height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                                DrawLogo(e.Graphics, image, new Rectangle(x, y, width, height), imageAttributes);
                             }
                         }
                         else
@@ -325,7 +325,7 @@ namespace DicomPrintServer
                                 }
 
                                 // Draw the resized image at the calculated position and scale
-                                e.Graphics.DrawImage(image, new Rectangle(xPosition, yPosition, scaledWidth, scaledHeight), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                                DrawLogo(e.Graphics, image, new Rectangle(xPosition, yPosition, scaledWidth, scaledHeight), imageAttributes);
                             }
                         }
                     }
@@ -544,6 +544,24 @@ namespace DicomPrintServer
             {
                 path.AddString(text, font.FontFamily, (int)font.Style, font.SizeInPoints * 100f / 72f, layout, format);
                 graphics.FillPath(Brushes.Black, path);
+            }
+        }
+
+        /// <summary>
+        /// Draws the logo with its attributes into the destination rectangle. libgdiplus scales and
+        /// shifts by 100 / 72 every DrawImage that takes a source rectangle on printer graphics, so
+        /// the logo is first drawn into a bitmap of its own size, and that bitmap is drawn into the
+        /// rectangle.
+        /// </summary>
+        private static void DrawLogo(Graphics graphics, Image image, Rectangle destination, ImageAttributes imageAttributes)
+        {
+            using (var bitmap = new Bitmap(image.Width, image.Height))
+            {
+                using (var bitmapGraphics = Graphics.FromImage(bitmap))
+                {
+                    bitmapGraphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, imageAttributes);
+                }
+                graphics.DrawImage(bitmap, destination);
             }
         }
 
