@@ -7,6 +7,7 @@ namespace DicomPrintServer
     public class SetupForm : Form
     {
         private int _totalPagesLeft;
+        private bool _totalPagesLeftChanged;
         private string _administratorPassword;
 
         /// <summary>
@@ -79,6 +80,7 @@ namespace DicomPrintServer
                         == DialogResult.OK)
                     {
                         _totalPagesLeft = pagesLeft;
+                        _totalPagesLeftChanged = true;
                         UpdatePrintedPagesLeft();
                     }
                 }
@@ -309,7 +311,8 @@ namespace DicomPrintServer
             Configuration.Instance.MaxPduSize = (int)nuMaxPduSize.Value;
             Configuration.Instance.SocketTimeout = (int)nuSocketTo.Value;
             Configuration.Instance.DimseTimeout = (int)nuDimseTo.Value;
-            Configuration.Instance.TotalPagesLeft = _totalPagesLeft;
+            if (_totalPagesLeftChanged)
+                Configuration.Instance.TotalPagesLeft = _totalPagesLeft;
             Configuration.Instance.AdministratorPassword = _administratorPassword;
             Configuration.Save();
         }

@@ -20,7 +20,9 @@ namespace DicomPrintServer.Tests
                 ((NumericUpDown)Field(form, "nuMaxPduSize")).Value = 32768;
                 ((NumericUpDown)Field(form, "nuSocketTo")).Value = 45;
                 ((NumericUpDown)Field(form, "nuDimseTo")).Value = 90;
+                // As Set Printed Pages leaves it once the password and the figure are accepted.
                 SetField(form, "_totalPagesLeft", 12);
+                SetField(form, "_totalPagesLeftChanged", true);
 
                 Click(form, "buttonOK");
             }
@@ -30,6 +32,14 @@ namespace DicomPrintServer.Tests
             Assert.Equal(45, saved.SocketTimeout);
             Assert.Equal(90, saved.DimseTimeout);
             Assert.Equal(12, saved.TotalPagesLeft);
+
+            // A page printed while the window is open leaves a figure that OK keeps.
+            using (var form = new SetupForm())
+            {
+                Configuration.Instance.TotalPagesLeft = 11;
+                Click(form, "buttonOK");
+            }
+            Assert.Equal(11, Configuration.Load(Configuration.FileName).TotalPagesLeft);
         }
 
         [Fact]
