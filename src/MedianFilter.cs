@@ -40,7 +40,8 @@ namespace DicomPrintServer
             byte[] oldPixels = new byte[height * data.Stride];
             Marshal.Copy(data.Scan0, oldPixels, 0, oldPixels.Length);
 
-            byte[] newPixels = new byte[oldPixels.Length];
+            // Medians go into a copy, so every window reads unfiltered neighbours.
+            byte[] newPixels = (byte[])oldPixels.Clone();
             // Radius 1 gives a 3x3 window of 9 bytes, which is the largest a pixel can collect.
             int windowSize = (2 * radius + 1) * (2 * radius + 1);
             byte[] window = new byte[windowSize];
@@ -64,15 +65,13 @@ namespace DicomPrintServer
                         }
                     }
 
-                    // newPixels serves only as scratch space for sorting the window.
-                    Array.Copy(window, newPixels, index);
-                    Array.Sort(newPixels, 0, index);
+                    Array.Sort(window, 0, index);
                     // With 4 values the sorted element at index 2 is taken.
-                    oldPixels[y * data.Stride + x] = newPixels[index / 2];
+                    newPixels[y * data.Stride + x] = window[index / 2];
                 }
             }
 
-            Marshal.Copy(oldPixels, 0, data.Scan0, oldPixels.Length);
+            Marshal.Copy(newPixels, 0, data.Scan0, newPixels.Length);
             bitmap.UnlockBits(data);
         }
     }

@@ -57,6 +57,14 @@ namespace DicomPrintServer.Tests
             Assert.Equal(255 / 9, Raw(smoothed, 2, 2)[0]);
             Assert.Equal(255 / 9, Raw(smoothed, 1, 1)[0]);
             Assert.Equal(0, Raw(median, 2, 2)[0]);
+
+            // Each window reads unfiltered neighbours: in 0 255 0 255 0 the second pixel keeps 0.
+            var row = Gray8(5, 1, 0);
+            var data = row.LockBits(new Rectangle(0, 0, 5, 1), ImageLockMode.WriteOnly, PixelFormat.Format8bppIndexed);
+            System.Runtime.InteropServices.Marshal.Copy(new byte[] { 0, 255, 0, 255, 0 }, 0, data.Scan0, 5);
+            row.UnlockBits(data);
+            new MedianFilter().Filter(row, 1);
+            Assert.Equal(0, Raw(row, 1, 0)[0]);
         }
 
         private static Bitmap Spot()
