@@ -31,6 +31,12 @@ namespace DicomPrintServer
             // Handle Nullable<T>
             targetType = Nullable.GetUnderlyingType(targetType) ?? targetType;
 
+            // A value the property can already hold is kept; an enum takes its name or number.
+            if (targetType.IsInstanceOfType(value))
+                return value;
+            if (targetType.IsEnum)
+                return value is string ? Enum.Parse(targetType, (string)value) : Enum.ToObject(targetType, value);
+
             // Convert value to target type
             return Convert.ChangeType(value, targetType);
         }

@@ -80,6 +80,9 @@ namespace DicomPrintServer.Tests
             public int? Priority { get; set; }
             public string Name { get; set; }
             public string ReadOnly { get { return "fixed"; } }
+            public PrintRange Range { get; set; }
+            public PaperKind Kind { get; set; }
+            public IList<int> Pages { get; set; }
         }
 
         [Fact]
@@ -91,10 +94,16 @@ namespace DicomPrintServer.Tests
                 { "PRIORITY", 2L },
                 { "Name", null },
                 { "ReadOnly", "changed" },
-                { "Unknown", 1 }
+                { "Unknown", 1 },
+                { "Range", "SomePages" },
+                { "Kind", 9 },
+                { "Pages", new List<int> { 2, 4 } }
             });
 
             Assert.Equal(3, target.Copies);
+            Assert.Equal(PrintRange.SomePages, target.Range);
+            Assert.Equal(PaperKind.A4, target.Kind);
+            Assert.Equal(new[] { 2, 4 }, target.Pages);
             Assert.Equal(2, target.Priority);
             Assert.Null(target.Name);
             Assert.Equal("fixed", target.ReadOnly);
