@@ -82,14 +82,16 @@ namespace DicomPrintServer
                     {
                         var pixels = pixelData.GetFrameDataS16(0);
                         greyPixels = new byte[pixels.Length];
-                        double scale = 256.0/((double) range);
+                        // Signed samples run from -range to range - 1, so they are offset by range
+                        // and scaled over twice the range.
+                        double scale = 128.0/((double) range);
                         Parallel.For(0, (int) pixelData.ImageHeight, y =>
                         {
                             int p = (int) (pixelData.ImageWidth*y);
                             int end = (int) (p + pixelData.ImageWidth);
                             while (p < end)
                             {
-                                greyPixels[p] = (byte) (pixels[p]*scale);
+                                greyPixels[p] = (byte) ((pixels[p] + range)*scale);
                                 p++;
                             }
                         });

@@ -29,12 +29,13 @@ namespace DicomPrintServer.Tests
         [Fact]
         public void SixteenBitIsScaledByItsStoredBits()
         {
-            // 12 stored bits: 2048 is half of the range; signed, 1024 is half of the positive range.
+            // 12 stored bits: 2048 is half of the range; signed, the range is -2048 to 2047, so
+            // -1024 is a quarter of the way up.
             var unsigned = Box("MONOCHROME2", 16, 12, 0, 1, Words(2048)).ToBitmap(true);
-            var signed = Box("MONOCHROME2", 16, 12, 1, 1, Words(1024)).ToBitmap(true);
+            var signed = Box("MONOCHROME2", 16, 12, 1, 1, Words(unchecked((ushort)-1024))).ToBitmap(true);
 
             Assert.Equal(128, Raw(unsigned, 0, 0)[0]);
-            Assert.Equal(128, Raw(signed, 0, 0)[0]);
+            Assert.Equal(64, Raw(signed, 0, 0)[0]);
         }
 
         [Fact]
