@@ -42,7 +42,7 @@ namespace DicomPrintServer
 
         ~SingleProgramInstance()
         {
-            Release();
+            Release(false);
         }
 
         public bool IsSingleInstance
@@ -75,11 +75,11 @@ namespace DicomPrintServer
 
         /// <summary>
         /// ReleaseMutex must run on the thread that owns the mutex; the finalizer thread isn't that
-        /// thread, so call Dispose from the thread that created the instance.
+        /// thread, so only Dispose releases it, and the finalizer leaves it to be abandoned.
         /// </summary>
-        private void Release()
+        private void Release(bool disposing)
         {
-            if (!_owned)
+            if (!_owned || !disposing)
                 return;
 
             _processSync.ReleaseMutex();
@@ -88,7 +88,8 @@ namespace DicomPrintServer
         
         public void Dispose()
         {
-            Release();
+            Release(true);
+            _processSync.Dispose();
             GC.SuppressFinalize(this);
         }
     }
