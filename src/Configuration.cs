@@ -62,11 +62,12 @@ namespace DicomPrintServer
         }
 
         /// <summary>
-        /// The first rule with the same AE title or the same port, else null.
+        /// The first rule other than the excluded one with the same AE title or the same port,
+        /// else null.
         /// </summary>
-        public DicomRuleConfiguration FindPrinterWithAetOrPort(string aeTitle, int port)
+        public DicomRuleConfiguration FindPrinterWithAetOrPort(string aeTitle, int port, DicomRuleConfiguration excluded = null)
         {
-            return Rules.FirstOrDefault(rule => rule.AeTitle == aeTitle || rule.Port == port);
+            return Rules.FirstOrDefault(rule => rule != excluded && (rule.AeTitle == aeTitle || rule.Port == port));
         }
     }
 }

@@ -82,5 +82,14 @@ namespace DicomPrintServer
         public float Gamma { get; set; } = 1;
         public int Smoothing { get; set; }
         public int Median { get; set; }
+
+        /// <summary>
+        /// A copy that shares the printer settings and fonts, which the rule dialog replaces
+        /// rather than changes.
+        /// </summary>
+        public DicomRuleConfiguration Clone()
+        {
+            return (DicomRuleConfiguration)MemberwiseClone();
+        }
     }
 }

@@ -75,11 +75,12 @@ namespace DicomPrintServer
             using (PrintDialog printDialog = new PrintDialog() )
             {
                 printDialog.UseEXDialog = true;
-                // The dialog opens on the stored printer. A new choice goes only into
-                // _printerSettings, so the configuration changes only on OK.
+                // The dialog opens on a copy of the stored printer, as it writes the choice into
+                // the settings it is given. A new choice goes only into _printerSettings, so the
+                // configuration changes only on OK.
                 if ( _configuration.PrinterSettings != null )
                 {
-                    printDialog.PrinterSettings = _configuration.PrinterSettings;
+                    printDialog.PrinterSettings = (PrinterSettings)_configuration.PrinterSettings.Clone();
                 }
 
                 if ( printDialog.ShowDialog(this) == DialogResult.OK )
@@ -241,9 +242,9 @@ namespace DicomPrintServer
                 return;
             }
 
-            // The clash check runs only when adding a rule. In edit mode it is skipped so the
-            // rule's own title and port do not count as a duplicate of itself.
-            if (Configuration.Instance.FindPrinterWithAetOrPort(aeTitle, (int)port) != null && !_editMode)
+            // In edit mode the rule being edited is left out, so its own title and port do not
+            // count as a duplicate of itself.
+            if (Configuration.Instance.FindPrinterWithAetOrPort(aeTitle, (int)port, _editMode ? _configuration : null) != null)
             {
                 MessageBox.Show(this, "Please enter another combination of AE title and port because this one already exists.", "Configuration Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DialogResult = DialogResult.None;

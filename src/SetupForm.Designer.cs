@@ -9,6 +9,7 @@ namespace DicomPrintServer
         private int _totalPagesLeft;
         private bool _totalPagesLeftChanged;
         private string _administratorPassword;
+        private readonly System.Collections.Generic.List<DicomRuleConfiguration> _savedRules;
 
         /// <summary>
         /// Required designer variable.
@@ -48,6 +49,8 @@ namespace DicomPrintServer
             InitializeComponent();
             _totalPagesLeft = Configuration.Instance.TotalPagesLeft;
             _administratorPassword = Configuration.Instance.AdministratorPassword;
+            // The rule buttons change the live rules; Cancel puts back copies of these.
+            _savedRules = Configuration.Instance.Rules.ConvertAll(rule => rule.Clone());
             PopulateGeneral();
             PopulateRules();
         }
@@ -314,6 +317,13 @@ namespace DicomPrintServer
             if (_totalPagesLeftChanged)
                 Configuration.Instance.TotalPagesLeft = _totalPagesLeft;
             Configuration.Instance.AdministratorPassword = _administratorPassword;
+            Configuration.Save();
+        }
+
+        private void OnCancel(object sender, EventArgs e)
+        {
+            // A job may have saved the changed rules meanwhile, so the restored ones are saved.
+            Configuration.Instance.Rules = _savedRules;
             Configuration.Save();
         }
 
@@ -709,6 +719,7 @@ namespace DicomPrintServer
             this.buttonCancel.TabIndex = 2;
             this.buttonCancel.Text = "&Cancel";
             this.buttonCancel.UseVisualStyleBackColor = true;
+            this.buttonCancel.Click += new System.EventHandler(this.OnCancel);
             // 
             // SetupForm
             // 

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Drawing.Printing;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using static DicomPrintServer.Tests.TestSupport;
@@ -43,6 +45,31 @@ namespace DicomPrintServer.Tests
         }
 
         [Fact]
+        public void SetupCancelPutsTheRulesBack()
+        {
+            var kept = new DicomRuleConfiguration { AeTitle = "KEPT", Port = 2000, PrinterSettings = new PrinterSettings() };
+            Configuration.Instance.Rules = new List<DicomRuleConfiguration> { kept };
+            using (var form = new SetupForm())
+            {
+                AnswerDialogs(() => Click(form, "bttnAddRule"), dialog =>
+                {
+                    ((TextBox)Field(dialog, "textboxAeTitle")).Text = "ADDED";
+                    ((NumericUpDown)Field(dialog, "nuPort")).Value = 2001;
+                    SetField(dialog, "_printerSettings", new PrinterSettings());
+                    Click(dialog, "buttonOK");
+                });
+                Assert.Equal(2, Configuration.Instance.Rules.Count);
+                // A job saves the settings while the window is open.
+                Configuration.Save();
+
+                Click(form, "buttonCancel");
+            }
+
+            Assert.Equal("KEPT", Configuration.Instance.Rules.Single().AeTitle);
+            Assert.Equal("KEPT", Configuration.Load(Configuration.FileName).Rules.Single().AeTitle);
+        }
+
+        [Fact]
         public void RuleSettingsOkWritesTheRuleBack()
         {
             var rule = new DicomRuleConfiguration { AeTitle = "EDITED", PrinterSettings = new PrinterSettings() };
@@ -72,6 +99,43 @@ namespace DicomPrintServer.Tests
             Assert.Equal(1.5f, rule.Gamma);
             Assert.True(rule.ForceGrayscale);
             Assert.NotNull(rule.HeaderFont);
+        }
+
+        [Fact]
+        public void EditingARuleRefusesAnotherRulesAeTitle()
+        {
+            var other = new DicomRuleConfiguration { AeTitle = "OTHER", Port = 2000 };
+            var rule = new DicomRuleConfiguration { AeTitle = "EDITED", Port = 2001, PrinterSettings = new PrinterSettings() };
+            Configuration.Instance.Rules = new List<DicomRuleConfiguration> { other, rule };
+            using (var form = new RuleSettingsForm(rule, true))
+            {
+                ((TextBox)Field(form, "textboxAeTitle")).Text = "OTHER";
+                AnswerDialogs(() => Click(form, "buttonOK"), dialog => dialog.Close());
+                Assert.Equal(DialogResult.None, form.DialogResult);
+                Assert.Equal("EDITED", rule.AeTitle);
+
+                // The rule's own title and port are no clash.
+                ((TextBox)Field(form, "textboxAeTitle")).Text = "EDITED";
+                Click(form, "buttonOK");
+                Assert.Equal(DialogResult.OK, form.DialogResult);
+            }
+        }
+
+        [Fact]
+        public void APrinterChosenInACancelledRuleLeavesTheStoredOne()
+        {
+            var rule = new DicomRuleConfiguration { AeTitle = "EDITED", PrinterSettings = new PrinterSettings() };
+            using (var form = new RuleSettingsForm(rule, true))
+            {
+                AnswerDialogs(() => Click(form, "buttonSelectPrinter"), dialog =>
+                {
+                    dialog.Controls.OfType<GroupBox>().SelectMany(box => box.Controls.OfType<NumericUpDown>()).Single().Value = 2;
+                    dialog.AcceptButton.PerformClick();
+                });
+                Assert.Equal(2, ((PrinterSettings)Field(form, "_printerSettings")).Copies);
+            }
+
+            Assert.Equal(1, rule.PrinterSettings.Copies);
         }
 
         [Fact]

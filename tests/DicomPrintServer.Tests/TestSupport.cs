@@ -3,8 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Runtime.InteropServices;
+using System.Windows.Forms;
 using NLog;
 using NLog.Targets;
 using Xunit;
@@ -65,6 +67,29 @@ namespace DicomPrintServer.Tests
             var button = Field(owner, buttonName);
             typeof(System.Windows.Forms.Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(button, new object[] { EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs the action while a timer hands each modal window that it opens, in turn, to the
+        /// next answer, which closes it.
+        /// </summary>
+        public static void AnswerDialogs(Action action, params Action<Form>[] answers)
+        {
+            var answered = new List<Form>();
+            using (var timer = new Timer { Interval = 100 })
+            {
+                timer.Tick += (sender, e) =>
+                {
+                    var dialog = Application.OpenForms.Cast<Form>().LastOrDefault(form => form.Modal && !answered.Contains(form));
+                    if (dialog == null || answered.Count == answers.Length)
+                        return;
+                    answered.Add(dialog);
+                    answers[answered.Count - 1](dialog);
+                };
+                timer.Start();
+                action();
+            }
+            Assert.Equal(answers.Length, answered.Count);
         }
 
         public static Bitmap Gray8(int width, int height, byte value)
