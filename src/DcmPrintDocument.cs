@@ -45,7 +45,7 @@ namespace DicomPrintServer
         }
 
         /// <summary>
-        /// Starts to print the provided film boxes.
+        /// Starts to print the provided film boxes. An error is logged and passed on to the caller.
         /// </summary>
         public void Print()
         {
@@ -68,6 +68,7 @@ namespace DicomPrintServer
             catch (Exception e)
             {
                 Dicom.Debug.Log.Error("DICOM Print Server Error: " + e.Message);
+                throw;
             }
         }
 
@@ -233,7 +234,8 @@ namespace DicomPrintServer
             var footerRect = new Rectangle(pageRect.X, pageRect.Y + pageRect.Height + 1, pageRect.Width, (int)((_ruleConfiguration.FooterDimsension / 25.4) * 100));
 
             // clear the page with white or black color, depending on settings.
-            e.Graphics.FillRectangle(new SolidBrush(_ruleConfiguration.EmptyImagesColor == 0 ? Color.White : Color.Black), pageRect);
+            using (var brush = new SolidBrush(_ruleConfiguration.EmptyImagesColor == 0 ? Color.White : Color.Black))
+                e.Graphics.FillRectangle(brush, pageRect);
 
             string formatString;
             int TotalPrintedPages;
@@ -609,7 +611,8 @@ namespace DicomPrintServer
                 int newTop = position.Y + (height - newHeight) / 2;
 
                 // create a square image behind the calculated size, so the image border doesn't touch the other images.
-                graphics.FillRectangle(new SolidBrush(this._ruleConfiguration.BorderColor == 0 ? Color.White : Color.Black), new Rectangle(position.X, position.Y, width, height));
+                using (var brush = new SolidBrush(this._ruleConfiguration.BorderColor == 0 ? Color.White : Color.Black))
+                    graphics.FillRectangle(brush, new Rectangle(position.X, position.Y, width, height));
                 graphics.DrawImage(bitmap, newLeft, newTop, newWidth, newHeight);
 
                 // The bitmap from ToBitmap, or the one returned by the watermark, is released
