@@ -56,7 +56,7 @@ namespace DicomPrintServer
                 {
                     // Example: a pixel of 200 with brightness 80 gives 280, which is clamped to
                     // 255.
-                    int val = (int) bytes[offset] + (int) brightness;
+                    int val = bytes[offset] + (int) brightness;
 
                     if (val < 0)
                         val = 0;
@@ -82,9 +82,6 @@ namespace DicomPrintServer
             if (brightness < -255) brightness = -255;
             if (brightness > 255) brightness = 255;
 
-            if (brightness < -255) brightness = -255;
-            if (brightness > 255) brightness = 255;
-
             BitmapData bmData =
                 bitmap.LockBits(
                     new Rectangle(0, 0, bitmap.Width, bitmap.Height),
@@ -99,7 +96,7 @@ namespace DicomPrintServer
                 int end = offset + bmData.Stride;
                 while (offset < end)
                 {
-                    int val = (int)bytes[offset] + (int)brightness;
+                    int val = bytes[offset] + (int)brightness;
 
                     if (val < 0)
                         val = 0;

@@ -52,7 +52,7 @@ namespace DicomPrintServer
                     {
                         // Scales around 0.5 so mid-gray stays fixed. Example: 200 gives
                         // (0.784-0.5)*2.25+0.5 = 1.14, times 255 = 290, then clamped to 255.
-                        double val = (double) bytes[offset]/255.0;
+                        double val = bytes[offset]/255.0;
                         val -= 0.5;
                         val *= contrastValue;
                         val += 0.5;
@@ -85,8 +85,8 @@ namespace DicomPrintServer
             if (contrast < -100) contrast = -100;
             if (contrast > 100) contrast = 100;
 
-            double proccontrastValue = (100.0 + contrast) / 100.0;
-            proccontrastValue *= proccontrastValue;
+            double contrastValue = (100.0 + contrast) / 100.0;
+            contrastValue *= contrastValue;
             BitmapData bmData =
                 bitmap.LockBits(
                     new Rectangle(0, 0, bitmap.Width, bitmap.Height),
@@ -101,9 +101,9 @@ namespace DicomPrintServer
                 int end = offset + bmData.Stride;
                 while (offset < end)
                 {
-                    double val = (double)bytes[offset] / 255.0;
+                    double val = bytes[offset] / 255.0;
                     val -= 0.5;
-                    val *= proccontrastValue;
+                    val *= contrastValue;
                     val += 0.5;
                     val *= 255;
 
