@@ -35,7 +35,7 @@ namespace DicomPrintServer
             {
                 // The diagonal angle in degrees. Example: for a 300x400 (width x height) image,
                 // atan(400/300) ≈ 53.13°.
-                double gamma = Math.Atan((double)result.Height / (double)result.Width) * 360.0/(Math.PI*2);
+                double angle = Math.Atan((double)result.Height / result.Width) * 360.0/(Math.PI*2);
 
                 // Half the diagonal length; after rotation the text is centered at this distance
                 // along the rotated x axis.
@@ -56,14 +56,14 @@ namespace DicomPrintServer
                         font = new Font(_fontName, fontSize, _fontStyle);
                         SizeF stringSize = gr.MeasureString(_waterMarkText, font, int.MaxValue);
 
-                        double cos = Math.Sin(gamma * (Math.PI / 180));
-                        double sen = Math.Cos(gamma * (Math.PI / 180));
+                        double sin = Math.Sin(angle * (Math.PI / 180));
+                        double cos = Math.Cos(angle * (Math.PI / 180));
 
-                        double h1 = sen * stringSize.Height;
-                        double w1 = cos * stringSize.Width;
+                        double h1 = cos * stringSize.Height;
+                        double w1 = sin * stringSize.Width;
 
-                        double h2 = sen * stringSize.Width;
-                        double w2 = cos * stringSize.Height;
+                        double h2 = cos * stringSize.Width;
+                        double w2 = sin * stringSize.Height;
 
                         // If no size fits, the loop ends with the font at size 1.
                         if ((h1 + w1 < result.Height) && (h2 + w2 < result.Width))
@@ -75,7 +75,7 @@ namespace DicomPrintServer
                     gr.SmoothingMode = SmoothingMode.AntiAlias;
                     // Rotation is applied after measuring, so the fit test above uses the
                     // unrotated string size.
-                    gr.RotateTransform((float)gamma);
+                    gr.RotateTransform((float)angle);
                     gr.DrawString(_waterMarkText, font, new SolidBrush(_color), new Point((int)mid, 0), stringFormat);
                 }
             }
