@@ -238,7 +238,7 @@ namespace DicomPrintServer
                 e.Graphics.FillRectangle(brush, pageRect);
 
             string formatString;
-            int TotalPrintedPages;
+            int imageBoxIndex;
             string[] filmParam;
             // A logo that fails to load or draw is logged and skipped, and the rest of the page
             // still prints.
@@ -249,7 +249,7 @@ namespace DicomPrintServer
                     using (var image = System.Drawing.Image.FromFile(_ruleConfiguration.LogoPath))
                     {
                         Rectangle destinationRect;
-                        bool force_grayscale = false;
+                        bool fullWidth = false;
                         // Alignment 0 puts the logo in the left half of the header and 1 in the
                         // right half. Alignment 2 and any other value use the full header width.
                         switch (_ruleConfiguration.LogoAlign)
@@ -263,7 +263,7 @@ namespace DicomPrintServer
                             case 2:
                             default:
                                 destinationRect = headerRect;
-                                force_grayscale = true;
+                                fullWidth = true;
                                 break;
                         }
 
@@ -271,10 +271,8 @@ namespace DicomPrintServer
                         // With full-width alignment the logo is stretched to fill the whole header
                         // without keeping its aspect ratio; the other alignments scale and centre
                         // it.
-                        if (force_grayscale)
+                        if (fullWidth)
                         {
-                            int x = headerRect.X, y = headerRect.Y, width = headerRect.Width, height = headerRect.Height;
-
                             using (var imageAttributes = new ImageAttributes())
                             {
                                 if (_ruleConfiguration.ForceGrayscale)
@@ -293,14 +291,14 @@ namespace DicomPrintServer
                                     imageAttributes.SetColorMatrix(colorMatrix);
                                 }
 
-                                DrawLogo(e.Graphics, image, new Rectangle(x, y, width, height), imageAttributes);
+                                DrawLogo(e.Graphics, image, headerRect, imageAttributes);
                             }
                         }
                         else
                         {
 
                             // Calculate the scaling factor to maintain the aspect ratio
-                            var scaleFactor = Math.Min((float)destinationRect.Height / (float)image.Height, (float)destinationRect.Width / (float)image.Width);
+                            var scaleFactor = Math.Min((float)destinationRect.Height / image.Height, (float)destinationRect.Width / image.Width);
 
                             // Calculate the width and height of the scaled image
                             var scaledWidth = (int)(image.Width * scaleFactor);
@@ -356,7 +354,7 @@ namespace DicomPrintServer
 
                 using (var headerStringFormat = new StringFormat() { Alignment = headerAlignment, LineAlignment = StringAlignment.Center })
                 {
-                    var headerRect_ = headerRect;
+                    var headerTextRect = headerRect;
                     // The text is drawn in the half of the header not taken by the logo. A
                     // full-width logo leaves the whole header to the text, drawn on top of it.
                     if (!String.IsNullOrWhiteSpace(_ruleConfiguration.LogoPath) && _ruleConfiguration.LogoAlign != 2)
@@ -364,11 +362,11 @@ namespace DicomPrintServer
                         switch (_ruleConfiguration.LogoAlign)
                         {
                             case 0:
-                                headerRect_.X += headerRectLeft.Width;
-                                headerRect_.Width -= headerRectLeft.Width;
+                                headerTextRect.X += headerRectLeft.Width;
+                                headerTextRect.Width -= headerRectLeft.Width;
                                 break;
                             case 1:
-                                headerRect_.Width -= headerRectRight.Width;
+                                headerTextRect.Width -= headerRectRight.Width;
                                 break;
                             case 2:
                             default:
@@ -376,7 +374,7 @@ namespace DicomPrintServer
                         }
 
                     }
-                    DrawText(e.Graphics, text, _ruleConfiguration.HeaderFont, headerRect_, headerStringFormat);
+                    DrawText(e.Graphics, text, _ruleConfiguration.HeaderFont, headerTextRect, headerStringFormat);
                 }
             }
 
@@ -426,22 +424,22 @@ namespace DicomPrintServer
                         int row = int.Parse(filmParam[1]);
                         // Integer division: a 1000-unit height with 3 rows gives 333-unit cells,
                         // and the remaining unit stays empty.
-                        int height_rec = pageRect.Height / row;
-                        int width_rec = pageRect.Width / col;
-                        TotalPrintedPages = 0;
+                        int cellHeight = pageRect.Height / row;
+                        int cellWidth = pageRect.Width / col;
+                        imageBoxIndex = 0;
                         for (int rowVal = 0; rowVal < row; rowVal++)
                         {
                             for (int colVal = 0; colVal < col; colVal++)
                             {
-                                position.Y = pageRect.Top + (rowVal * height_rec);
-                                position.X = pageRect.Left + (colVal * width_rec);
+                                position.Y = pageRect.Top + (rowVal * cellHeight);
+                                position.X = pageRect.Left + (colVal * cellWidth);
                                 // Image boxes fill the cells in row-major order; cells beyond the
                                 // number of boxes stay empty, and extra boxes are not drawn.
-                                if (TotalPrintedPages < filmBox.BasicImageBoxes.Count)
+                                if (imageBoxIndex < filmBox.BasicImageBoxes.Count)
                                 {
-                                    DrawImageBox(filmBox.BasicImageBoxes[TotalPrintedPages], e.Graphics, position, width_rec, height_rec);
+                                    DrawImageBox(filmBox.BasicImageBoxes[imageBoxIndex], e.Graphics, position, cellWidth, cellHeight);
                                 }
-                                TotalPrintedPages++;
+                                imageBoxIndex++;
                             }
                         }
                     }
@@ -461,7 +459,7 @@ namespace DicomPrintServer
                     filmParam = filmParam[1].Split(',');
                     int rows = filmParam.Length;
                     int imageHeight = pageRect.Height / rows;
-                    TotalPrintedPages = 0;
+                    imageBoxIndex = 0;
                     for (int rowVal = 0; rowVal < rows; rowVal++)
                     {
                         int cols = int.Parse(filmParam[rowVal]);
@@ -470,11 +468,11 @@ namespace DicomPrintServer
                         {
                             position.Y = pageRect.Top + (rowVal * imageHeight);
                             position.X = pageRect.Left + (colVal * imageWidth);
-                            if (TotalPrintedPages < filmBox.BasicImageBoxes.Count)
+                            if (imageBoxIndex < filmBox.BasicImageBoxes.Count)
                             {
-                                DrawImageBox(filmBox.BasicImageBoxes[TotalPrintedPages], e.Graphics, position, imageWidth, imageHeight);
+                                DrawImageBox(filmBox.BasicImageBoxes[imageBoxIndex], e.Graphics, position, imageWidth, imageHeight);
                             }
-                            TotalPrintedPages++;
+                            imageBoxIndex++;
                         }
                     }
                 }
@@ -493,7 +491,7 @@ namespace DicomPrintServer
                     filmParam = filmParam[1].Split(',');
                     int cols = filmParam.Length;
                     int imageWidth = pageRect.Width / cols;
-                    TotalPrintedPages = 0;
+                    imageBoxIndex = 0;
                     for (int colVal = 0; colVal < cols; colVal++)
                     {
                         int rows = int.Parse(filmParam[colVal]);
@@ -502,11 +500,11 @@ namespace DicomPrintServer
                         {
                             position.Y = pageRect.Top + (rowVal * imageHeight);
                             position.X = pageRect.Left + (colVal * imageWidth);
-                            if (TotalPrintedPages < filmBox.BasicImageBoxes.Count)
+                            if (imageBoxIndex < filmBox.BasicImageBoxes.Count)
                             {
-                                DrawImageBox(filmBox.BasicImageBoxes[TotalPrintedPages], e.Graphics, position, imageWidth, imageHeight);
+                                DrawImageBox(filmBox.BasicImageBoxes[imageBoxIndex], e.Graphics, position, imageWidth, imageHeight);
                             }
-                            TotalPrintedPages++;
+                            imageBoxIndex++;
                         }
                     }
                 }
@@ -602,7 +600,7 @@ namespace DicomPrintServer
                 }
 
                 var imageMargin = 3;
-                double ratio = Math.Min((double)height / (double)bitmap.Height, (double)width / (double)bitmap.Width);
+                double ratio = Math.Min((double)height / bitmap.Height, (double)width / bitmap.Width);
                 // The margin is subtracted after scaling, leaving a gap of about 3 units on each
                 // side. Cells narrower than 6 units give a negative size.
                 int newHeight = (int)(bitmap.Height * ratio) - (imageMargin * 2) ;
