@@ -23,9 +23,9 @@ namespace DicomPrintServer
         private GroupBox groupboxDicomSettings;
         private NumericUpDown nuDimseTo;
         private NumericUpDown nuSocketTo;
-        private Label label5;
-        private Label label4;
-        private Label label3;
+        private Label labelDimseTimeout;
+        private Label labelSocketTimeout;
+        private Label labelMaxPduSize;
         private NumericUpDown nuMaxPduSize;
         private Button bttnDeleteRule;
         private Button bttnAddRule;
@@ -237,7 +237,6 @@ namespace DicomPrintServer
 
         static DialogResult ShowNumberInputDialog(string formText, string labelText, int minInput, int maxInput, ref Int32 input)
         {
-            System.Drawing.Size size = new System.Drawing.Size(400, 184);
             Form inputBox = new Form {Text = formText};
 
             using (inputBox)
@@ -266,7 +265,7 @@ namespace DicomPrintServer
                 };
                 inputBox.Controls.Add(numericUpDown);
 
-                System.Windows.Forms.Button button1 = new System.Windows.Forms.Button
+                System.Windows.Forms.Button okButton = new System.Windows.Forms.Button
                 {
                     DialogResult = System.Windows.Forms.DialogResult.OK,
                     Name = "okButton",
@@ -276,9 +275,9 @@ namespace DicomPrintServer
                     Location = new System.Drawing.Point(135, 105),
                     UseVisualStyleBackColor = true
                 };
-                inputBox.Controls.Add(button1);
+                inputBox.Controls.Add(okButton);
 
-                System.Windows.Forms.Button button2 = new System.Windows.Forms.Button
+                System.Windows.Forms.Button cancelButton = new System.Windows.Forms.Button
                 {
                     DialogResult = System.Windows.Forms.DialogResult.Cancel,
                     Name = "cancelButton",
@@ -288,14 +287,14 @@ namespace DicomPrintServer
                     Location = new System.Drawing.Point(253, 105),
                     UseVisualStyleBackColor = true
                 };
-                inputBox.Controls.Add(button2);
+                inputBox.Controls.Add(cancelButton);
 
-                inputBox.AcceptButton = button1;
-                inputBox.CancelButton = button2;
+                inputBox.AcceptButton = okButton;
+                inputBox.CancelButton = cancelButton;
                 inputBox.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
                 inputBox.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
                 inputBox.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-                inputBox.ClientSize = size;
+                inputBox.ClientSize = new System.Drawing.Size(400, 184);
                 inputBox.ControlBox = false;
                 inputBox.AutoScaleDimensions = new System.Drawing.SizeF(144F, 144F);
                 inputBox.ResumeLayout(false);
@@ -363,9 +362,9 @@ namespace DicomPrintServer
             this.groupboxDicomSettings = new System.Windows.Forms.GroupBox();
             this.nuDimseTo = new System.Windows.Forms.NumericUpDown();
             this.nuSocketTo = new System.Windows.Forms.NumericUpDown();
-            this.label5 = new System.Windows.Forms.Label();
-            this.label4 = new System.Windows.Forms.Label();
-            this.label3 = new System.Windows.Forms.Label();
+            this.labelDimseTimeout = new System.Windows.Forms.Label();
+            this.labelSocketTimeout = new System.Windows.Forms.Label();
+            this.labelMaxPduSize = new System.Windows.Forms.Label();
             this.nuMaxPduSize = new System.Windows.Forms.NumericUpDown();
             this.rulesTabPage = new System.Windows.Forms.TabPage();
             this.bttnDeleteRule = new System.Windows.Forms.Button();
@@ -520,9 +519,9 @@ namespace DicomPrintServer
             // 
             this.groupboxDicomSettings.Controls.Add(this.nuDimseTo);
             this.groupboxDicomSettings.Controls.Add(this.nuSocketTo);
-            this.groupboxDicomSettings.Controls.Add(this.label5);
-            this.groupboxDicomSettings.Controls.Add(this.label4);
-            this.groupboxDicomSettings.Controls.Add(this.label3);
+            this.groupboxDicomSettings.Controls.Add(this.labelDimseTimeout);
+            this.groupboxDicomSettings.Controls.Add(this.labelSocketTimeout);
+            this.groupboxDicomSettings.Controls.Add(this.labelMaxPduSize);
             this.groupboxDicomSettings.Controls.Add(this.nuMaxPduSize);
             this.groupboxDicomSettings.Location = new System.Drawing.Point(8, 8);
             this.groupboxDicomSettings.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
@@ -569,35 +568,35 @@ namespace DicomPrintServer
             0,
             0});
             // 
-            // label5
+            // labelDimseTimeout
             // 
-            this.label5.AutoSize = true;
-            this.label5.Location = new System.Drawing.Point(40, 110);
-            this.label5.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label5.Name = "label5";
-            this.label5.Size = new System.Drawing.Size(126, 20);
-            this.label5.TabIndex = 7;
-            this.label5.Text = "DIMSE Timeout:";
+            this.labelDimseTimeout.AutoSize = true;
+            this.labelDimseTimeout.Location = new System.Drawing.Point(40, 110);
+            this.labelDimseTimeout.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelDimseTimeout.Name = "labelDimseTimeout";
+            this.labelDimseTimeout.Size = new System.Drawing.Size(126, 20);
+            this.labelDimseTimeout.TabIndex = 7;
+            this.labelDimseTimeout.Text = "DIMSE Timeout:";
             // 
-            // label4
+            // labelSocketTimeout
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(40, 74);
-            this.label4.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(124, 20);
-            this.label4.TabIndex = 6;
-            this.label4.Text = "Socket Timeout:";
+            this.labelSocketTimeout.AutoSize = true;
+            this.labelSocketTimeout.Location = new System.Drawing.Point(40, 74);
+            this.labelSocketTimeout.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelSocketTimeout.Name = "labelSocketTimeout";
+            this.labelSocketTimeout.Size = new System.Drawing.Size(124, 20);
+            this.labelSocketTimeout.TabIndex = 6;
+            this.labelSocketTimeout.Text = "Socket Timeout:";
             // 
-            // label3
+            // labelMaxPduSize
             // 
-            this.label3.AutoSize = true;
-            this.label3.Location = new System.Drawing.Point(40, 38);
-            this.label3.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.label3.Name = "label3";
-            this.label3.Size = new System.Drawing.Size(153, 20);
-            this.label3.TabIndex = 5;
-            this.label3.Text = "Maximum PDU Size:";
+            this.labelMaxPduSize.AutoSize = true;
+            this.labelMaxPduSize.Location = new System.Drawing.Point(40, 38);
+            this.labelMaxPduSize.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.labelMaxPduSize.Name = "labelMaxPduSize";
+            this.labelMaxPduSize.Size = new System.Drawing.Size(153, 20);
+            this.labelMaxPduSize.TabIndex = 5;
+            this.labelMaxPduSize.Text = "Maximum PDU Size:";
             // 
             // nuMaxPduSize
             // 
