@@ -29,14 +29,14 @@ namespace DicomPrintServer
             {
                 var pixels = pixelData.GetFrameDataS32(0);
                 byte[] rgbPixels = new byte[3 * pixelData.ImageWidth * pixelData.ImageHeight];
-                Parallel.For(0, (int)pixelData.ImageHeight, y =>
+                Parallel.For(0, pixelData.ImageHeight, y =>
                 {
-                    int p = (int)(pixelData.ImageWidth * y);
-                    int end = (int)(p + pixelData.ImageWidth);
+                    int p = pixelData.ImageWidth * y;
+                    int end = p + pixelData.ImageWidth;
                     int rgb = p * 3;
                     while (p < end)
                     {
-                        rgbPixels[rgb++] = (byte)((pixels[p] & 0x000000ff));
+                        rgbPixels[rgb++] = (byte)(pixels[p] & 0x000000ff);
                         rgbPixels[rgb++] = (byte)((pixels[p] & 0x0000ff00) >> 8);
                         rgbPixels[rgb++] = (byte)((pixels[p] & 0x00ff0000) >> 16);
                         p++;
@@ -48,10 +48,10 @@ namespace DicomPrintServer
                 {
                     byte[] greyPixels = new byte[pixelData.ImageWidth*pixelData.ImageHeight];
 
-                    Parallel.For(0, (int) pixelData.ImageHeight, y =>
+                    Parallel.For(0, pixelData.ImageHeight, y =>
                     {
-                        int p = (int) (pixelData.ImageWidth*y);
-                        int end = (int) (p + pixelData.ImageWidth);
+                        int p = pixelData.ImageWidth*y;
+                        int end = p + pixelData.ImageWidth;
                         int rgb = p*3;
                         // rgbPixels holds each pixel as B, G, R.
                         while (p < end)
@@ -84,11 +84,11 @@ namespace DicomPrintServer
                         greyPixels = new byte[pixels.Length];
                         // Signed samples run from -range to range - 1, so they are offset by range
                         // and scaled over twice the range.
-                        double scale = 128.0/((double) range);
-                        Parallel.For(0, (int) pixelData.ImageHeight, y =>
+                        double scale = 128.0/range;
+                        Parallel.For(0, pixelData.ImageHeight, y =>
                         {
-                            int p = (int) (pixelData.ImageWidth*y);
-                            int end = (int) (p + pixelData.ImageWidth);
+                            int p = pixelData.ImageWidth*y;
+                            int end = p + pixelData.ImageWidth;
                             while (p < end)
                             {
                                 greyPixels[p] = (byte) ((pixels[p] + range)*scale);
@@ -100,11 +100,11 @@ namespace DicomPrintServer
                     {
                         var pixels = pixelData.GetFrameDataU16(0);
                         greyPixels = new byte[pixels.Length];
-                        double scale = 256.0/((double) range);
-                        Parallel.For(0, (int) pixelData.ImageHeight, y =>
+                        double scale = 256.0/range;
+                        Parallel.For(0, pixelData.ImageHeight, y =>
                         {
-                            int p = (int) (pixelData.ImageWidth*y);
-                            int end = (int) (p + pixelData.ImageWidth);
+                            int p = pixelData.ImageWidth*y;
+                            int end = p + pixelData.ImageWidth;
                             while (p < end)
                             {
                                 greyPixels[p] = (byte) (pixels[p]*scale);
